@@ -120,11 +120,8 @@ public class MenuManager : MonoBehaviour
          UpgradeBtn.SetActive(true);
       }
 
-      // The remaining time is reduced to whole hours (Days * 24 + Hours), so the event counts as
-      // started only after it is at least an hour overdue, because TimeSpan.Hours truncates toward
-      // zero.
-      if((FutureEventDateTime - PluginManager.Instance.CurrentDateTime).Hours +
-         (FutureEventDateTime - PluginManager.Instance.CurrentDateTime).Days * 24 < 0) 
+      // The event counts as started as soon as the whole time left is below zero.
+      if((FutureEventDateTime - PluginManager.Instance.CurrentDateTime) < TimeSpan.Zero) 
       {
          // Enabling happens only once, on the first frame the countdown expires, so Start's choice
          // is left alone until then.
