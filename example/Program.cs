@@ -25,13 +25,14 @@ while ((line = Console.ReadLine()) != null)
    Console.WriteLine("> " + line.Trim());
    if (words[0] == "frames")
    {
-      if (words.Length < 2 || !int.TryParse(words[1], out int count) || count < 0 ||
-          words.Length > 3 || words.Length == 3 && !float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out _))
+      float mouseX = 0;
+      if (words.Length is < 2 or > 3 || !int.TryParse(words[1], out int count) || count < 0 ||
+          words.Length == 3 && !float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out mouseX))
       {
          Console.WriteLine("usage: frames N [MouseX]");
          continue;
       }
-      scene.Frames(count, words.Length == 3 ? float.Parse(words[2], CultureInfo.InvariantCulture) : null);
+      scene.Frames(count, words.Length == 3 ? mouseX : null);
    }
    else if (Click(scene.menu, words))
    {
