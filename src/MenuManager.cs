@@ -536,7 +536,7 @@ public class MenuManager : MonoBehaviour
     {
       if (CheckTheState == CurrentState.LevelsToGarage)
       {
-         stateOfpacks = StatesToPacks.modes;
+         stateOfpacks = StatesToPacks.levels;
          CheckTheState = CurrentState.GarageToLevels;
          SetScaleOne(levelsPage);
          SetScaleZero(Garage);

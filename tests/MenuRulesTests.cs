@@ -62,7 +62,7 @@ public class MenuRulesTests : MenuTest
    }
 
    [Theory]
-   [InlineData(CurrentState.LevelsToGarage, CurrentState.GarageToLevels, StatesToPacks.modes, true)]
+   [InlineData(CurrentState.LevelsToGarage, CurrentState.GarageToLevels, StatesToPacks.levels, true)]
    [InlineData(CurrentState.MenuToGarage, CurrentState.None, StatesToPacks.None, true)]
    [InlineData(CurrentState.QuickRace, CurrentState.None, StatesToPacks.None, true)]
    [InlineData(CurrentState.chalangemode, CurrentState.chalangemode, StatesToPacks.garage, false)]
