@@ -421,12 +421,9 @@ public class MenuManager : MonoBehaviour
     /// </summary>
     void SelectedCar_menu(int selectedNum)
     {
-      int Count = 0;
         for(int i = 0; i < MenuCars.Length; i++)
       {
-         Count = i + 1;
-
-         if (Count == selectedNum)
+         if (i + 1 == selectedNum)
             {
                 Car_main = Instantiate(MenuCars[i], MenucarInstansPos.position, MenucarInstansPos.rotation);
             txt_nameOftheCar.text = Car_main.name;
