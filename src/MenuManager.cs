@@ -854,7 +854,7 @@ public class MenuManager : MonoBehaviour
    {
       GooglePlayGamesHandler.Instance.ReportProgress(id, 100);
    }
-   public void PushLeaderboard(string id, System.Int64 score)
+   public void PushLeaderboard(string id, long score)
    {
       GooglePlayGamesHandler.Instance.ReportScore(id, score);
    }
